@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's scenes, built in code as the engine would load them from the scene files; art and
+/// sounds are blank placeholders with a name.
+/// </summary>
+public static class Scenes {
+	public static void splash () {
+		var splash = new GameObject ("Splash");
+		splash.AddComponent<AudioSource> ();
+		splash.AddComponent<FatypusMenu> ().coin = new AudioClip ("coin");
+	}
+
+	public static void menu () {
+		new GameObject ("Menu").AddComponent<MenuSelectScript> ();
+		new GameObject ("Play").AddComponent<LoadSceneOnClick> ();
+		new GameObject ("Quit").AddComponent<QuitOnClick> ();
+	}
+
+	/// <summary>One long floor with its top at y = 0; Denis starts at x = 0.</summary>
+	public static void level () {
+		box (put ("Floor", 0, -0.5f), 200, 1, false).layer = LayerMask.NameToLayer ("Ground");
+
+		var denis = put ("Denis", 0, 1);
+		denis.layer = LayerMask.NameToLayer ("Foreground");
+		denis.AddComponent<SpriteRenderer> ().sprite = new Sprite ("Denis");
+		denis.AddComponent<Animator> ();
+		denis.AddComponent<Rigidbody2D> ();
+		box (denis, 1, 2, false);
+		denis.AddComponent<PlayerMoveScript> ().groundCheck = put ("GroundCheck", 0, -0.1f, denis).transform;
+	}
+
+	static GameObject put (string name, float x, float y, GameObject parent = null) {
+		var placed = new GameObject (name);
+		placed.transform.position = new Vector3 (x, y, 0);
+		placed.transform.SetParent (parent?.transform);
+		return placed;
+	}
+
+	static GameObject box (GameObject placed, float width, float height, bool trigger) {
+		var collider = placed.AddComponent<BoxCollider2D> ();
+		collider.size = new Vector2 (width, height);
+		collider.isTrigger = trigger;
+		return placed;
+	}
+}
