@@ -28,6 +28,15 @@ public static class Scenes {
 		denis.AddComponent<Rigidbody2D> ();
 		box (denis, 1, 2, false);
 		denis.AddComponent<PlayerMoveScript> ().groundCheck = put ("GroundCheck", 0, -0.1f, denis).transform;
+
+		var door = box (put ("Door", 4, 1), 1, 2, true);
+		door.AddComponent<Animator> ();
+		door.AddComponent<DoorTrigger> ();
+
+		// Stairs rising to the left at 45 degrees, from the floor to an upper floor with its top at y = 3.
+		box (put ("StairsBottom", -36, 0.75f), 1, 1.5f, true).AddComponent<downStairsTrigger> ();
+		box (put ("StairsTop", -39.55f, 3.95f), 1, 1.5f, true).AddComponent<upStairsTrigger> ();
+		box (put ("UpperFloor", -44, 2.75f), 12, 0.5f, false).layer = LayerMask.NameToLayer ("Ground");
 	}
 
 	static GameObject put (string name, float x, float y, GameObject parent = null) {

@@ -121,6 +121,12 @@ public class PlayerMoveScript : MonoBehaviour
 			}
 		}
 
+		if (jump) 
+		{
+			rb2d.AddForce (new Vector2 (0f, jumpForce));
+			jump = false;
+		}
+
 		// The 0.2 dead zone stops small stick drift from starting a climb.
 		if (Input.GetAxis ("Vertical") > 0.2 && this.isDownStairs) 
 		{
