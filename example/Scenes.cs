@@ -33,6 +33,26 @@ public static class Scenes {
 		door.AddComponent<Animator> ();
 		door.AddComponent<DoorTrigger> ();
 
+		var music = put ("Music", 0, 5);
+		music.AddComponent<AudioSource> ();
+		music.AddComponent<AudioSource> ();
+		music.AddComponent<MusicManager> ().ingameMainTheme = new AudioClip ("main theme");
+
+		var room = box (put ("Room", 10, 1.5f), 8, 3, true).AddComponent<Room> ();
+		room.roomTheme = new AudioClip ("room theme");
+		put ("Foreground", 10, 1.5f, room.gameObject).AddComponent<SpriteRenderer> ().sprite = new Sprite ("room wall");
+
+		var maurice = put ("Maurice", 10, 1);
+		maurice.AddComponent<Animator> ().SetBool ("doHeadBang", true);
+		maurice.AddComponent<AudioSource> ().clip = new AudioClip ("flute");
+		var loud = maurice.AddComponent<MusicTooLoudMauriceEvent> ();
+		loud.room = room;
+		loud.newAudioClip = new AudioClip ("flute theme");
+
+		var bell = put ("Bell", 18, 1);
+		bell.AddComponent<AudioSource> ().clip = new AudioClip ("bell");
+		bell.AddComponent<ProximitySoundEvent> ();
+
 		// Stairs rising to the left at 45 degrees, from the floor to an upper floor with its top at y = 3.
 		box (put ("StairsBottom", -36, 0.75f), 1, 1.5f, true).AddComponent<downStairsTrigger> ();
 		box (put ("StairsTop", -39.55f, 3.95f), 1, 1.5f, true).AddComponent<upStairsTrigger> ();
