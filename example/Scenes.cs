@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -52,6 +53,36 @@ public static class Scenes {
 		var bell = put ("Bell", 18, 1);
 		bell.AddComponent<AudioSource> ().clip = new AudioClip ("bell");
 		bell.AddComponent<ProximitySoundEvent> ();
+
+		put ("Flower", -5, 1).AddComponent<FlowerEvent> ().transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 30));
+
+		var letterBox = put ("LetterBox", -10, 1);
+		letterBox.AddComponent<SpriteRenderer> ().sprite = new Sprite ("empty letter box");
+		letterBox.AddComponent<FullLetterBoxEvent> ().finalSprite = new Sprite ("full letter box");
+
+		var phone = put ("Phone", -15, 1);
+		phone.AddComponent<AudioSource> ().clip = new AudioClip ("ring");
+		phone.AddComponent<RingRingEvent> ();
+
+		var thief = put ("Thief", -20, 1);
+		thief.AddComponent<AudioSource> ();
+		thief.AddComponent<SpriteRenderer> ().sprite = new Sprite ("thief");
+		thief.AddComponent<ThiefEvent> ().clips = new List<AudioClip> { new AudioClip ("ouch"), new AudioClip ("aie"), new AudioClip ("argh") };
+
+		var body = put ("Body", -25, 1);
+		body.AddComponent<SpriteRenderer> ().sprite = new Sprite ("body");
+		var pickup = body.AddComponent<PickupCadaverEvent> ();
+		pickup.bag = new Sprite ("bag");
+		var bin = put ("Bin", -30, 1);
+		var binRenderer = bin.AddComponent<SpriteRenderer> ();
+		binRenderer.sprite = new Sprite ("open bin");
+		binRenderer.enabled = false;
+		var drop = bin.AddComponent<DropCadaverEvent> ();
+		drop.isAvailable = false;
+		drop.garbageClosed = new Sprite ("closed bin");
+		drop.dropPosition = new Vector2 (-30, 1);
+		drop.pickupEvent = pickup;
+		pickup.nextScript = drop;
 
 		// Stairs rising to the left at 45 degrees, from the floor to an upper floor with its top at y = 3.
 		box (put ("StairsBottom", -36, 0.75f), 1, 1.5f, true).AddComponent<downStairsTrigger> ();

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +44,6 @@ public class RoomTests {
 	[Fact]
 	public void walkingNearPlaysTheProximitySoundOnce () {
 		Play.from (2, "right 440", "left 100", "right 100");
-		Assert.Single (Engine.log.Where (line => line.EndsWith ("Bell: sound started: bell")));
+		Assert.Single (Engine.log, line => line.EndsWith ("Bell: sound started: bell"));
 	}
 }
