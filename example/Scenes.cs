@@ -54,6 +54,19 @@ public static class Scenes {
 		bell.AddComponent<AudioSource> ().clip = new AudioClip ("bell");
 		bell.AddComponent<ProximitySoundEvent> ();
 
+		var toilet = box (put ("WC", 24, 1), 1, 2, true);
+		toilet.AddComponent<Animator> ().SetBool ("broken", true);
+		toilet.AddComponent<WCIssue> ();
+		put ("WCHint", 24, 2.5f, toilet).SetActive (false);
+		put ("WCPumping", 24, 2.5f, toilet).SetActive (false);
+
+		var light = put ("Light", 30, 1);
+		light.AddComponent<SpriteRenderer> ().sprite = new Sprite ("broken light");
+		light.AddComponent<Animator> ();
+		light.AddComponent<FixLightEvent> ().fixedSprite = new Sprite ("fixed light");
+		put ("LightSecondTurns", 30, 2.5f, light).SetActive (false);
+		put ("LightFirstTurns", 30, 2.5f, light).SetActive (false);
+
 		put ("Flower", -5, 1).AddComponent<FlowerEvent> ().transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 30));
 
 		var letterBox = put ("LetterBox", -10, 1);
