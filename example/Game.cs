@@ -55,10 +55,10 @@ public static class Game {
 			return true;
 		}
 		var count = 1;
-		if (words.Count > 0 && int.TryParse (words [^1], out count))
+		if (words.Count > 0 && int.TryParse (words [^1], out var number)) {
+			count = number;
 			words.RemoveAt (words.Count - 1);
-		else
-			count = 1;
+		}
 		if (count < 0 || !(words.SequenceEqual (new[] { "wait" }) || words.Count > 0 && words.All (w => sticks.ContainsKey (w) || presses.ContainsKey (w))))
 			return false;
 		frames (count, words);
