@@ -10,24 +10,20 @@ public class MinigameTests {
 		return Enumerable.Repeat (commands, count).SelectMany (c => c).ToArray ();
 	}
 
-	static bool shown (string name, int child) {
-		return GameObject.Find (name).transform.GetChild (child).gameObject.activeSelf;
-	}
-
 	[Fact]
 	public void tenDownStrokesAndAnUpFixTheToiletForGood () {
 		Play.from (2, "right 590", "wait 30");
-		Assert.True (shown ("WC", 0));
+		Assert.True (Play.shown ("WC", 0));
 		Play.type ("down 2");
 		Assert.True (frozen);
 		Assert.True (Play.find<Animator> ("Denis").GetBool ("work"));
-		Assert.True (shown ("WC", 1));
+		Assert.True (Play.shown ("WC", 1));
 		Play.type (times (9, "up", "down"));
 		Play.type ("up");
 		Assert.False (Play.find<WCIssue> ("WC").broken);
 		Assert.False (Play.find<Animator> ("WC").GetBool ("broken"));
 		Assert.False (Play.find<Animator> ("Denis").GetBool ("work"));
-		Assert.False (shown ("WC", 0) || shown ("WC", 1));
+		Assert.False (Play.shown ("WC", 0) || Play.shown ("WC", 1));
 		Play.type ("down");
 		Assert.False (denis.isInPumpingAction);
 	}
@@ -46,13 +42,13 @@ public class MinigameTests {
 		Play.from (2, "right 740", "wait 30", "space");
 		Assert.True (Play.find<Animator> ("Denis").GetBool ("oraOra"));
 		Assert.True (frozen);
-		Assert.True (shown ("Light", 1));
+		Assert.True (Play.shown ("Light", 1));
 		Play.type (times (5, "down", "right", "up", "left"));
 		Play.type (times (5, "up", "right", "down", "left"));
 		Assert.False (Play.find<Animator> ("Light").enabled);
 		Assert.Equal ("fixed light", Play.find<SpriteRenderer> ("Light").sprite.name);
 		Assert.False (Play.find<Animator> ("Denis").GetBool ("oraOra"));
-		Assert.False (shown ("Light", 0) || shown ("Light", 1));
+		Assert.False (Play.shown ("Light", 0) || Play.shown ("Light", 1));
 		Play.type ("space");
 		Assert.False (denis.isInFixingLightAction);
 	}

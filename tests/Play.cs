@@ -27,4 +27,8 @@ static class Play {
 	public static T find<T> (string name) {
 		return GameObject.Find (name).GetComponent<T> ();
 	}
+
+	public static bool shown (string name, int child) {
+		return GameObject.Find (name).transform.GetChild (child).gameObject.activeSelf;
+	}
 }

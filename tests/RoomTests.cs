@@ -3,7 +3,7 @@ using Xunit;
 
 public class RoomTests {
 	static AudioSource[] music => Play.find<MusicManager> ("Music").GetComponents<AudioSource> ();
-	static bool foregroundShown => GameObject.Find ("Room").transform.GetChild (0).gameObject.activeSelf;
+	static bool foregroundShown => Play.shown ("Room", 0);
 
 	static void assertRoomTheme (string theme) {
 		Assert.False (music [0].isPlaying);
