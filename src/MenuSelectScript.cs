@@ -1,6 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
+#if UNITY_EDITOR
 using UnityEditor;
+#endif
 
 public class MenuSelectScript : MonoBehaviour {
 
@@ -10,7 +12,7 @@ public class MenuSelectScript : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Button 0 loads scene 2; button 1 stops play mode.
+	/// Button 0 loads scene 2; button 1 stops play mode, or quits a built game.
 	/// </summary>
 	void Update () {
 		if (Input.GetKeyDown (KeyCode.JoystickButton0)) 
@@ -19,9 +21,12 @@ public class MenuSelectScript : MonoBehaviour {
 		}
 		if (Input.GetKeyDown (KeyCode.JoystickButton1)) 
 		{
-			// EditorApplication only exists in the editor, so this script needs UnityEditor to
-			// compile.
+			// EditorApplication only exists in the editor; a built game quits instead.
+#if UNITY_EDITOR
 			EditorApplication.isPlaying = false; 
+#else
+			Application.Quit ();
+#endif
 		}
 	}
 }
