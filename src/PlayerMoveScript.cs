@@ -50,6 +50,8 @@ public class PlayerMoveScript : MonoBehaviour
 	public string lightName = "";
 
 	private bool grounded = false;	
+	// Set by a press in Update, used by the next FixedUpdate.
+	private bool action = false;
 	private Animator anim;
 	private Rigidbody2D rb2d;
 	private bool isInStairs = false;
@@ -73,6 +75,10 @@ public class PlayerMoveScript : MonoBehaviour
 		if (Input.GetButtonDown ("Jump") && grounded) 
 		{
 			jump = true;
+		}
+		if (Input.GetKeyDown (KeyCode.Space) || Input.GetButtonDown("Fire1")) 
+		{
+			action = true;
 		}
 	}
 	
@@ -156,8 +162,9 @@ public class PlayerMoveScript : MonoBehaviour
 			fixingLight (lightName);
 
 		// Action button: the nearest available event if there is one, otherwise a punch.
-		if (Input.GetKeyDown (KeyCode.Space) || Input.GetButtonDown("Fire1")) 
+		if (action) 
 		{
+			action = false;
 			var eventScript = EventScript.getEventScript (this);
 			if(eventScript != null)
 				eventScript.activate(this);

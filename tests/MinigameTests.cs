@@ -39,7 +39,7 @@ public class MinigameTests {
 
 	[Fact]
 	public void fiveTurnsEachWayRepairTheLightForGood () {
-		Play.from (2, "right 740", "wait 30", "space");
+		Play.from (2, "right 740", "wait 30", "space 2");
 		Assert.True (Play.find<Animator> ("Denis").GetBool ("oraOra"));
 		Assert.True (frozen);
 		Assert.True (Play.shown ("Light", 1));
@@ -49,13 +49,13 @@ public class MinigameTests {
 		Assert.Equal ("fixed light", Play.find<SpriteRenderer> ("Light").sprite.name);
 		Assert.False (Play.find<Animator> ("Denis").GetBool ("oraOra"));
 		Assert.False (Play.shown ("Light", 0) || Play.shown ("Light", 1));
-		Play.type ("space");
+		Play.type ("space 2");
 		Assert.False (denis.isInFixingLightAction);
 	}
 
 	[Fact]
 	public void aTurnInTheWrongDirectionDoesNotCount () {
-		Play.from (2, "right 740", "wait 30", "space", "up", "right", "left");
+		Play.from (2, "right 740", "wait 30", "space 2", "up", "right", "left");
 		Assert.Equal (0, denis.turningCounter);
 		Play.type ("down", "right", "up", "left");
 		Assert.Equal (1, denis.turningCounter);

@@ -24,7 +24,7 @@ public class RoomTests {
 
 	[Fact]
 	public void theActionQuietsTheLoudNeighbourAndReplacesTheRoomTheme () {
-		Play.from (2, "right 230", "wait 30", "space");
+		Play.from (2, "right 230", "wait 30", "space 2");
 		var maurice = Play.find<Animator> ("Maurice");
 		Assert.False (maurice.GetBool ("doHeadBang"));
 		Assert.True (maurice.GetBool ("playFlute"));
