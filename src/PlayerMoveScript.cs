@@ -10,9 +10,9 @@ public class PlayerMoveScript : MonoBehaviour
 	public bool jump = false;
 
 	/// <summary>
-	/// Static, so the facing direction is shared by every instance and kept between scene loads.
+	/// Starts true with each player, as the sprite faces right until the first flip.
 	/// </summary>
-	public static bool facingRight = true;
+	public bool facingRight = true;
 
 	public static float maxSpeed = 2f;
 	public float moveForce = 365f;

@@ -20,6 +20,13 @@ public class MoveTests {
 	}
 
 	[Fact]
+	public void afterAReloadDenisFacesTheWayHeWalks () {
+		Play.from (2, "left 5");
+		Play.from (2, "right 5");
+		Assert.True (denis.localScale.x > 0);
+	}
+
+	[Fact]
 	public void jumpLiftsDenisAndHeLandsAgain () {
 		Play.from (2, "jump", "wait 10");
 		Assert.True (denis.position.y > 1.5f);

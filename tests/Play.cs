@@ -8,8 +8,6 @@ using Xunit;
 /// <summary>Starts the example at a scene and types commands into it, as a user would.</summary>
 static class Play {
 	public static void from (int scene, params string[] commands) {
-		// The game keeps the facing between scene loads; each test starts as a fresh run would.
-		PlayerMoveScript.facingRight = true;
 		Engine.log.Clear ();
 		Game.start (scene);
 		type (commands);
