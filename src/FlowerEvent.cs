@@ -5,7 +5,6 @@ public class FlowerEvent : EventScript {
 	/// Straightens the flower by resetting its rotation to zero.
 	/// </summary>
 	public override void activate(PlayerMoveScript player){
-		Transform transform = GetComponent<Transform> ();
 		transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 0));
 		finish ();
 	}
