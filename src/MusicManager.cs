@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using Random = UnityEngine.Random;
 
 /// <summary>
 /// Needs two AudioSources on the same object: index 0 for the main theme, index 1 for room music.

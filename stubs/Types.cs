@@ -75,9 +75,6 @@ namespace UnityEngine {
 	public class HideInInspector : Attribute {
 	}
 
-	public static class Random {
-	}
-
 	public class Animator : Behaviour {
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 
